@@ -1,0 +1,125 @@
+using UnityEngine;
+
+/// <summary>
+/// Menu zombie: loops a down, eat, up animation cycle and plays the car-hit and fire sounds on
+/// fixed intervals.
+/// </summary>
+public class liveMenuScript : MonoBehaviour
+{
+	public GameObject zombie;
+	public AudioClip carHitSound;
+	public AudioClip burningFire;
+	public static bool isPlayBurning;
+	float myTime;
+	float t = 0.0f;
+	float firstVal = 0.4f;
+	float secondVal = 8f;
+	float thirdVal = 10f;
+	static int i = 0;
+    
+	void Start()
+	{
+		if (PlayerPrefs.GetString("SoundOnOff") == "ON")
+		{
+			GetComponent<AudioSource>().mute = false;
+			GetComponent<AudioSource>().volume = 1f;
+			AudioListener.volume = 1f;
+		}
+
+		// Per-zombie phase bounds in seconds: down until firstVal, eat until secondVal, up until
+		// thirdVal.
+		if (zombie.gameObject.name == "Yaku")
+		{
+			firstVal = 0.4f;
+			secondVal = 5f;
+			thirdVal = 15f;
+		}
+		if (zombie.gameObject.name == "Prisoner")
+		{
+			firstVal = 0.4f;
+			secondVal = 8f;
+			thirdVal = 12f;
+		}
+		// The car hit repeats every 4.172 s, starting at 1 s; the fire repeats every 1.032 s,
+		// starting at 0.2 s.
+		InvokeRepeating("soundCarHit", 1f, 4.172f);
+		InvokeRepeating("soundBurningFire", 0.2f, 1.032f);
+	}
+
+	void Update()
+	{
+		// The setting is re-read every frame, so a toggle takes effect at once; any value other
+		// than "OFF" turns sound on.
+		if (PlayerPrefs.GetString("SoundOnOff") == "OFF")
+		{
+			GetComponent<AudioSource>().mute = true;
+			GetComponent<AudioSource>().volume = 0f;
+			AudioListener.volume = 0f;
+		}
+		else
+		{
+			GetComponent<AudioSource>().volume = 1f;
+			GetComponent<AudioSource>().mute = false;
+			AudioListener.volume = 1f;
+		}
+
+		myTime += Time.deltaTime;
+		if (zombie.gameObject.name == "WarZombie")
+		{
+			GetComponent<Animator>().SetFloat("attack", 0.2f, 0.2f, Time.deltaTime);
+		}
+		else
+		{
+			if (myTime < firstVal)
+			{
+				GetComponent<Animator>().SetFloat("up", 0f, 0f, Time.deltaTime);
+				GetComponent<Animator>().SetFloat("down", 0.2f, 0.2f, Time.deltaTime);
+				GetComponent<Animator>().SetFloat("eat", 0.2f, 0.2f, Time.deltaTime);
+			}
+			else if (myTime >= firstVal && myTime < secondVal)
+			{
+				GetComponent<Animator>().SetFloat("down", 0f, 0f, Time.deltaTime);
+				GetComponent<Animator>().SetFloat("eat", 0.2f, 0.2f, Time.deltaTime);
+			}
+			else if (myTime >= secondVal && myTime < thirdVal)
+			{
+				GetComponent<Animator>().SetFloat("eat", 0f, 0f, Time.deltaTime);
+				GetComponent<Animator>().SetFloat("up", 0.2f, 0.2f, Time.deltaTime);
+				// This is scheduled on every frame of the up phase; myTime resets 5 s after the
+				// first call, which restarts the cycle.
+				Invoke("waitFunc", 5f);
+			}
+		}
+	}
+
+	void waitFunc()
+	{
+		myTime = 0;
+	}
+
+	void soundCarHit()
+	{
+		if (PlayerPrefs.GetString("SoundOnOff") == "ON")
+		{
+			GetComponent<AudioSource>().PlayOneShot(carHitSound, 0.7F);
+		}
+	}
+
+	void soundBurningFire()
+	{
+		GetComponent<AudioSource>().PlayOneShot(burningFire,0.9F);
+		if (PlayerPrefs.GetString("SoundOnOff") == "ON")
+		{
+			GetComponent<AudioSource>().volume = 1f;
+			GetComponent<AudioSource>().mute = false;
+			AudioListener.volume = 1f;
+		}
+		else
+		{
+			GetComponent<AudioSource>().volume = 0f;
+			GetComponent<AudioSource>().mute = true;
+			AudioListener.volume = 0f;
+		}
+
+	}
+}

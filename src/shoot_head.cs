@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class shoot_head : MonoBehaviour {
+
+    public static bool headShot = false;
+    public ZombiCtrlScript zombiCtrlScr;
+
+
+    // Use this for initialization
+    void Start () {
+
+    }
+	
+	// Update is called once per frame
+	void Update () {
+       
+    }
+
+    void ApplyDamage(float damage)
+    {
+        // Takes a fixed 101 whatever damage is passed, then raises the static flag that
+        // shoot_head_audio plays.
+        zombiCtrlScr.GetComponent<ZombiCtrlScript>().life -= 101;
+        headShot = true;
+    }
+}
