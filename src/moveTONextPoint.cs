@@ -209,6 +209,28 @@ public class moveTONextPoint : MonoBehaviour
         playCanvas.SetActive(false);
     }
 
+    // Each moves the wave on to point N: index becomes N, the next threshold may fire again, and
+    // the move starts.
+    void waitForPosition1() { waitForPosition(1); }
+    void waitForPosition2() { waitForPosition(2); }
+    void waitForPosition3() { waitForPosition(3); }
+    void waitForPosition4() { waitForPosition(4); }
+    void waitForPosition5() { waitForPosition(5); }
+    void waitForPosition6() { waitForPosition(6); }
+    void waitForPosition7() { waitForPosition(7); }
+    void waitForPosition8() { waitForPosition(8); }
+    void waitForPosition9() { waitForPosition(9); }
+    void waitForPosition10() { waitForPosition(10); }
+    void waitForPosition11() { waitForPosition(11); }
+    void waitForPosition12() { waitForPosition(12); }
+
+    void waitForPosition(int point)
+    {
+        index = point;
+        flag = true;
+        waitForDisableIsMove();
+    }
+
     void waitForDisableIsMove()
     {
         FPSrotateScript.isMoveable = false;
