@@ -122,6 +122,7 @@ public class ZombiCtrlScript : MonoBehaviour
 		{
 			isDead = true;
 			FPSrotateScript.KillCount++;
+			noOfDeath++;
 			FPSrotateScript.ZombiesRemainingInTheHood--;
 			ZombieDead = true;
 			// When kills reach the group size of the current mission, the mission advances and

@@ -18,9 +18,10 @@ public class shoot_head : MonoBehaviour {
 
     void ApplyDamage(float damage)
     {
-        // Takes a fixed 101 whatever damage is passed, then raises the static flag that
-        // shoot_head_audio plays.
+        // Takes a fixed 101 whatever damage is passed, marks the zombie's kill as a headshot, then
+        // raises the static flag that shoot_head_audio plays.
         zombiCtrlScr.GetComponent<ZombiCtrlScript>().life -= 101;
+        zombiCtrlScr.headshot = true;
         headShot = true;
     }
 }
