@@ -83,11 +83,13 @@ public class GameplayTests : GameTest
     public void ClearingAMissionAdvancesSavesAndShowsItsPopup()
     {
         Mission(2, unlocked: 3);
+        Gun("M1911").ammo = 200;
         ClearGroup();
         Assert.Equal(4, PlayerPrefs.GetInt("LevelsUnlocked"));
         Do("wait 2.5");
         Assert.True(DistanceTo(3) <= 1.25f);
         Assert.Equal(125, PlayerPrefs.GetFloat("player_cash_2"));
+        Assert.Equal(200, PlayerPrefs.GetInt("m1911_2_ammo"));
         Assert.True(Shown("WeaponAddedPopup"));
         Assert.Equal("MP5", Text("AddedWeaponName"));
         Assert.True(Gun("MP5").haveWeapon && Shown("MP5"));
