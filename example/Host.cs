@@ -78,13 +78,17 @@ public static class Host
             return;
         }
         ZombiCtrlScript zombie = zombies[n - 1];
-        weapons.weaponOrder[weapons.childNum].GetComponent<WeaponBehavior>()
-            .Fire(head ? zombie.gameObject.GetComponentInChildren<shoot_head>().gameObject : zombie.gameObject);
+        CurrentWeapon(weapons).Fire(head ? zombie.gameObject.GetComponentInChildren<shoot_head>().gameObject : zombie.gameObject);
     }
 
     public static ZombiCtrlScript[] Zombies()
     {
         return Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<ZombiCtrlScript>()).Where(z => z != null && z.life > 0).ToArray();
+    }
+
+    public static WeaponBehavior CurrentWeapon(PlayerWeapons weapons)
+    {
+        return weapons.weaponOrder[weapons.childNum].GetComponent<WeaponBehavior>();
     }
 
     public static T Find<T>()
@@ -110,8 +114,7 @@ public static class Host
         FPSPlayer player = Find<FPSPlayer>();
         if (player == null)
             return;
-        PlayerWeapons weapons = player.GetComponent<PlayerWeapons>();
-        WeaponBehavior weapon = weapons.weaponOrder[weapons.childNum].GetComponent<WeaponBehavior>();
+        WeaponBehavior weapon = CurrentWeapon(player.GetComponent<PlayerWeapons>());
         Console.WriteLine("player: position " + player.transform.position + ", hit points " + player.hitPoints
             + ", weapon " + weapon.name + " " + weapon.bulletsLeft + "/" + weapon.ammo);
         Console.WriteLine("kills " + ZombiCtrlScript.noOfDeath + ", cash " + ZombiCtrlScript.noOfCash + ", zombies standing " + Zombies().Length);

@@ -231,8 +231,7 @@ public class GameplayTests : GameTest
             Gun(name).haveWeapon = true;
         foreach (int rounds in new[] { 10, 30, 20, 5, 5 })
         {
-            PlayerWeapons weapons = Host.Find<PlayerWeapons>();
-            WeaponBehavior current = weapons.weaponOrder[weapons.childNum].GetComponent<WeaponBehavior>();
+            WeaponBehavior current = Host.CurrentWeapon(Host.Find<PlayerWeapons>());
             int before = current.ammo;
             Do("click bullet_Purchase_Btn_Clicked", "click Switch_Btn_Clicked");
             Assert.Equal(before + rounds, current.ammo);
