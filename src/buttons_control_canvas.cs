@@ -543,6 +543,7 @@ public class buttons_control_canvas : MonoBehaviour {
                 ZombiCtrlScript.noOfAttackZombi = 0;
                 Time.timeScale = 1;
 
+                GUIController.SelectedLevel = 1;
                 ao = Application.LoadLevelAsync(1);
                 slider.value = ao.progress;
             }
@@ -576,6 +577,7 @@ public class buttons_control_canvas : MonoBehaviour {
                 loadingImg.SetActive(true);
                 ZombiCtrlScript.noOfAttackZombi = 0;
                 Time.timeScale = 1;
+                GUIController.SelectedLevel = 2;
                 ao = Application.LoadLevelAsync(1);
                 slider.value = ao.progress;
             }
@@ -610,6 +612,7 @@ public class buttons_control_canvas : MonoBehaviour {
                 loadingImg.SetActive(true);
                 ZombiCtrlScript.noOfAttackZombi = 0;
                 Time.timeScale = 1;
+                GUIController.SelectedLevel = 3;
                 ao = Application.LoadLevelAsync(1);
                 slider.value = ao.progress;
             }
@@ -641,6 +644,7 @@ public class buttons_control_canvas : MonoBehaviour {
                 loadingImg.SetActive(true);
                 ZombiCtrlScript.noOfAttackZombi = 0;
                 Time.timeScale = 1;
+                GUIController.SelectedLevel = 4;
                 ao = Application.LoadLevelAsync(1);
                 slider.value = ao.progress;
             }
@@ -671,6 +675,7 @@ public class buttons_control_canvas : MonoBehaviour {
                 loadingImg.SetActive(true);
                 ZombiCtrlScript.noOfAttackZombi = 0;
                 Time.timeScale = 1;
+                GUIController.SelectedLevel = 5;
                 ao = Application.LoadLevelAsync(1);
                 slider.value = ao.progress;
             }
@@ -701,6 +706,7 @@ public class buttons_control_canvas : MonoBehaviour {
                 loadingImg.SetActive(true);
                 ZombiCtrlScript.noOfAttackZombi = 0;
                 Time.timeScale = 1;
+                GUIController.SelectedLevel = 6;
                 ao = Application.LoadLevelAsync(1);
                 slider.value = ao.progress;
             }
@@ -732,6 +738,7 @@ public class buttons_control_canvas : MonoBehaviour {
                 loadingImg.SetActive(true);
                 ZombiCtrlScript.noOfAttackZombi = 0;
                 Time.timeScale = 1;
+                GUIController.SelectedLevel = 7;
                 ao = Application.LoadLevelAsync(1);
                 slider.value = ao.progress;
             }
@@ -762,6 +769,7 @@ public class buttons_control_canvas : MonoBehaviour {
                 loadingImg.SetActive(true);
                 ZombiCtrlScript.noOfAttackZombi = 0;
                 Time.timeScale = 1;
+                GUIController.SelectedLevel = 8;
                 ao = Application.LoadLevelAsync(1);
                 slider.value = ao.progress;
             }
@@ -792,6 +800,7 @@ public class buttons_control_canvas : MonoBehaviour {
                 loadingImg.SetActive(true);
                 ZombiCtrlScript.noOfAttackZombi = 0;
                 Time.timeScale = 1;
+                GUIController.SelectedLevel = 9;
                 ao = Application.LoadLevelAsync(1);
                 slider.value = ao.progress;
             }
@@ -820,6 +829,7 @@ public class buttons_control_canvas : MonoBehaviour {
                 loadingImg.SetActive(true);
                 ZombiCtrlScript.noOfAttackZombi = 0;
                 Time.timeScale = 1;
+                GUIController.SelectedLevel = 10;
                 ao = Application.LoadLevelAsync(1);
                 slider.value = ao.progress;
             }

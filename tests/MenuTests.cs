@@ -157,6 +157,10 @@ public class MenuTests : GameTest
         Assert.StartsWith("Loading.", Text("LoadingText"));
         Do("wait 0.05");
         Assert.Equal("Gameplay", Engine.SceneName);
+        Do("wait 0.1");
+        Assert.Equal(0, DistanceTo(2), 3);
+        Assert.True(Spot(2, 0).activeInHierarchy);
+        Assert.False(Spot(0, 0).activeInHierarchy);
     }
 
     [Fact]
