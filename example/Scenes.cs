@@ -223,7 +223,7 @@ public static class Scenes
             weapons.weaponOrder[slot] = Obj(gunNames[slot], playerObject, slot == 2);
             WeaponBehavior gun = weapons.weaponOrder[slot].AddComponent<WeaponBehavior>();
             gun.ammo = ammo[slot];
-            gun.bulletsLeft = bullets[slot];
+            gun.magazineSize = gun.bulletsLeft = bullets[slot];
             gun.haveWeapon = slot == 2;
         }
         GameObject m1911 = weapons.weaponOrder[2], mp5 = weapons.weaponOrder[3], ak47 = weapons.weaponOrder[4], shotgun = weapons.weaponOrder[5], sniper = weapons.weaponOrder[6];
@@ -286,7 +286,9 @@ public static class Scenes
         gui.katanaActivateText = Obj("KatanaText", hud, false);
         gui.noCashText = Obj("NoCashText", hud, false);
         canvas.pause_btn = Btn(hud, canvas, "Pause_Btn_Clicked").gameObject;
-        gui.reloadBtnDisableForKatana = Btn(hud, canvas, "reload_Btn_Clicked").gameObject;
+        Button reload = Btn(hud, canvas, "reload_Btn_Clicked");
+        reload.onClick.AddListener(() => Host.CurrentWeapon(weapons).Reload());
+        gui.reloadBtnDisableForKatana = reload.gameObject;
         Button fire = Btn(hud, canvas, "fire_Btn_Clicked");
         foreach (string handler in new[] { "Switch_Btn_Clicked", "bullet_Purchase_Btn_Clicked", "health_Purchase_Btn_Clicked" })
             Btn(hud, canvas, handler);

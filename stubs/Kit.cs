@@ -1,6 +1,7 @@
 // Stand-in for the first-person controller kit the game was built on: the fields the scripts
 // use, and the kit's work that they rely on and nothing in src/ does (selecting and switching
-// weapons, a shot that spends a round and sends ApplyDamage, the HUD's ammo counts).
+// weapons, a shot that spends a round and sends ApplyDamage, reloading, the HUD's ammo counts).
+using System;
 using System.Collections;
 using UnityEngine;
 
@@ -66,6 +67,7 @@ public class WeaponBehavior : MonoBehaviour
 {
     public int ammo;
     public int bulletsLeft;
+    public int magazineSize;
     public bool haveWeapon;
     public float damage = 35f;
     public static bool noAmmo;
@@ -79,6 +81,17 @@ public class WeaponBehavior : MonoBehaviour
         if (bulletsLeft == 0)
             noAmmo = true;
         target.SendMessage("ApplyDamage", damage);
+    }
+
+    /// <summary>The magazine is filled from ammo up to magazineSize and noAmmo is cleared; a full magazine or no ammo changes nothing.</summary>
+    public void Reload()
+    {
+        int rounds = Math.Min(magazineSize - bulletsLeft, ammo);
+        if (rounds <= 0)
+            return;
+        ammo -= rounds;
+        bulletsLeft += rounds;
+        noAmmo = false;
     }
 
     /// <summary>Only the current weapon is active, so the HUD shows its rounds.</summary>

@@ -244,7 +244,7 @@ public class GameplayTests : GameTest
     }
 
     [Fact]
-    public void WeaponButtonsWarnOfEmptyGunsAndSwitch()
+    public void WeaponButtonsWarnOfEmptyGunsReloadAndSwitch()
     {
         Mission(0);
         Gun("M1911").ammo = 0;
@@ -260,6 +260,9 @@ public class GameplayTests : GameTest
         Gun("M1911").bulletsLeft = 1;
         Do("shoot 1", "click fire_Btn_Clicked");
         Assert.True(Shown("ReloadMessage(Clone)"));
+        Do("wait 0.5", "click reload_Btn_Clicked", "click fire_Btn_Clicked");
+        Assert.Equal("10/0", Text("Bullets"));
+        Assert.False(Shown("ReloadMessage(Clone)"));
 
         Gun("MP5").haveWeapon = true;
         Do("click Switch_Btn_Clicked", "wait 0.05");
