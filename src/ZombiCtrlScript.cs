@@ -56,7 +56,7 @@ public class ZombiCtrlScript : MonoBehaviour
 	bool playerisDeath = false;
 
 	private static bool isHurtShow;
-	private static bool isPauseSound;
+	private bool isPauseSound;
 
 	public GameObject canvasHurt;
 	public static bool isHurt = true;
@@ -146,8 +146,7 @@ public class ZombiCtrlScript : MonoBehaviour
 			}
 		}
 
-		// isPauseSound is static and shared, so only the first zombie to see a pause change runs
-		// this branch.
+		// isPauseSound is per zombie, so each one mutes itself on a pause and unmutes on resume.
 		if (buttons_control_canvas.isPaused && !isPauseSound)
 		{
 			GetComponent<AudioSource>().mute = true;
@@ -207,8 +206,8 @@ public class ZombiCtrlScript : MonoBehaviour
 			//攻撃 分率
 			if (attackState == false)
 			{
-				// The first hit lands 1.5 s after reaching the player; after that, line 227
-				// schedules each next hit 1 s apart.
+				// The first hit lands 1.5 s after reaching the player; after that, the hit block
+				// schedules each next hit 1 s apart while the player stays in range.
 				Invoke("isAttackTrueFunc", 1.5f);
 				attackState = true;
 			}
@@ -238,8 +237,8 @@ public class ZombiCtrlScript : MonoBehaviour
 				}
 			}
 
-			// isAttack is cleared here; isAttackTrueFunc sets it again, so hits repeat while life
-			// stays above 0.
+			// isAttack is cleared here; isAttackTrueFunc sets it again while the player is in range,
+			// so hits repeat while life stays above 0.
 			GUIScript.isAttack = true;
 			isAttack = false;
 			if (GUIScript.tempHitPoint > 0)
@@ -292,9 +291,9 @@ public class ZombiCtrlScript : MonoBehaviour
 					}
 				}
 				isDeathSound = true;
-				// zombiAttacking is 1 only while in attack range, so only attackers leave the
-				// count.
-				noOfAttackZombi -= zombiAttacking;
+				// isAttackZombi marks a zombie counted in noOfAttackZombi, so it leaves the count
+				// even if it was walking when killed.
+				noOfAttackZombi -= isAttackZombi ? 1 : 0;
 				if (flag)
 				{
 					// A headshot kill pays 25 and any other kill pays 15. Example: two headshots
@@ -384,12 +383,13 @@ public class ZombiCtrlScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Re-arms the next hit and clears the GUI injury overlay.
+	/// Re-arms the next hit while the player is in range, and clears the GUI injury overlay. Out of
+	/// range the zombie walks again and re-arms once it is back in range.
 	/// </summary>
 	void isAttackTrueFunc()
 	{
-		isAttack = true;
-		attackState = true;
+		isAttack = nav.remainingDistance <= nav.stoppingDistance;
+		attackState = isAttack;
 		GUIScript.isAttack = false;
 	}
 
