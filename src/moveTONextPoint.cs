@@ -118,9 +118,10 @@ public class moveTONextPoint : MonoBehaviour
             }
         }
 
-        // The kill count must equal the threshold on a frame where index also matches. Invoke
-        // looks methods up by name, so renaming a target breaks only at runtime.
-        if (ZombiCtrlScript.noOfDeath == 9 && index == 0 && flag)
+        // The kill count must reach the threshold on a frame where index also matches, so kills
+        // that pass it in one frame still count. Invoke looks methods up by name, so renaming a
+        // target breaks only at runtime.
+        if (ZombiCtrlScript.noOfDeath >= 9 && index == 0 && flag)
         {
             // The move starts 4s after the kill and the point appears 2.5s after that. Each
             // threshold has its own second delay.
@@ -128,73 +129,73 @@ public class moveTONextPoint : MonoBehaviour
             Invoke("setPointActivate", 6.5f);
             flag = false;
         }
-        else if (ZombiCtrlScript.noOfDeath == 21 && index == 1 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 21 && index == 1 && flag)
         {
             Invoke("waitForPosition2", 4f);
             Invoke("setPointActivate", 7.5f);
             flag = false;
         }
-        else if (ZombiCtrlScript.noOfDeath == 30 && index == 2 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 30 && index == 2 && flag)
         {
             Invoke("waitForPosition3", 4f);
             Invoke("setPointActivate", 6f);
             flag = false;
         }
-        else if (ZombiCtrlScript.noOfDeath == 34 && index == 3 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 34 && index == 3 && flag)
         {
             Invoke("waitForPosition4", 4f);
             Invoke("setPointActivate", 7f);
             flag = false;
         }
-        else if (ZombiCtrlScript.noOfDeath == 49 && index == 4 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 49 && index == 4 && flag)
         {
             Invoke("waitForPosition5", 4f);
             Invoke("setPointActivate", 7.5f);
             flag = false;
         }
-        else if (ZombiCtrlScript.noOfDeath == 55 && index == 5 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 55 && index == 5 && flag)
         {
             Invoke("waitForPosition6", 4f);
             Invoke("setPointActivate", 6.5f);
             flag = false;
         }
-        else if (ZombiCtrlScript.noOfDeath == 60 && index == 6 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 60 && index == 6 && flag)
         {
             Invoke("waitForPosition7", 4f);
             Invoke("setPointActivate", 6.5f);
             flag = false;
         }
-        else if (ZombiCtrlScript.noOfDeath == 66 && index == 7 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 66 && index == 7 && flag)
         {
             Invoke("waitForPosition8", 4f);
             Invoke("setPointActivate", 18.6f);
             flag = false;
         }
-        else if (ZombiCtrlScript.noOfDeath == 81 && index == 8 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 81 && index == 8 && flag)
         {
             Invoke("waitForPosition9", 4f);
             Invoke("setPointActivate", 7f);
             flag = false;
         }
-        else if (ZombiCtrlScript.noOfDeath == 92 && index == 9 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 92 && index == 9 && flag)
         {
             Invoke("waitForPosition10", 4f);
             Invoke("setPointActivate", 9.5f);
             flag = false;
         }
-        else if (ZombiCtrlScript.noOfDeath == 104 && index == 10 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 104 && index == 10 && flag)
         {
             Invoke("waitForPosition11", 4f);
             Invoke("setPointActivate", 7f);
             flag = false;
         }
-        else if (ZombiCtrlScript.noOfDeath == 119 && index == 11 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 119 && index == 11 && flag)
         {
             Invoke("waitForPosition12", 4f);
             Invoke("setPointActivate", 6f);
             flag = false;
         }
-        else if (ZombiCtrlScript.noOfDeath == 159 && index == 12 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 159 && index == 12 && flag)
         {
             // 159 kills at index 12 ends the level; no point is activated after it.
             Invoke("waitForCompleteLevel", 4f);

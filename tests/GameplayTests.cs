@@ -307,6 +307,16 @@ public class GameplayTests : GameTest
         Assert.Equal(2, moveTONextPoint.index);
         Assert.Equal(2, FPSrotateScript.positionNo);
 
+        // Two kills in one frame pass the threshold of 30.
+        ZombiCtrlScript.noOfDeath = 29;
+        Engine.Frame(() =>
+        {
+            foreach (ZombiCtrlScript zombie in Host.Zombies().Take(2))
+                Gun("M1911").Fire(zombie.gameObject.GetComponentInChildren<shoot_head>().gameObject);
+        });
+        Do("wait 4.05");
+        Assert.Equal(3, moveTONextPoint.index);
+
         moveTONextPoint.index = 12;
         ZombiCtrlScript.noOfDeath = 158;
         Do("shoot 1 head", "wait 4.05");
