@@ -587,8 +587,7 @@ public class buttons_control_canvas : MonoBehaviour {
             FPSrotateScript.CurrentMission = noOfMissionStart;
 
             // Each mission starts with a preset death count and waypoint index: mission 2 starts
-            // at 9 deaths and index 1, mission 3 at 21 and 2, and so on. Missions 9 and 10 set
-            // neither, so earlier values persist.
+            // at 9 deaths and index 1, mission 3 at 21 and 2, and so on.
             ZombiCtrlScript.noOfDeath = 9;
             ZombiCtrlScript.noOfCash = PlayerPrefs.GetFloat("player_cash_2");
             moveTONextPoint.index = 1;
@@ -809,6 +808,8 @@ public class buttons_control_canvas : MonoBehaviour {
             noOfMissionStart = 9;
             FPSrotateScript.CurrentMission = noOfMissionStart;
 
+            ZombiCtrlScript.noOfDeath = 104;
+            moveTONextPoint.index = 11;
             missionStart = true;
             missionScrollRect.enabled = false;
             ZombiCtrlScript.noOfCash = PlayerPrefs.GetFloat("player_cash_9");
@@ -838,6 +839,8 @@ public class buttons_control_canvas : MonoBehaviour {
             noOfMissionStart = 10;
             FPSrotateScript.CurrentMission = noOfMissionStart;
 
+            ZombiCtrlScript.noOfDeath = 119;
+            moveTONextPoint.index = 12;
             missionStart = true;
             missionScrollRect.enabled = false;
             ZombiCtrlScript.noOfCash = PlayerPrefs.GetFloat("player_cash_10");

@@ -118,8 +118,8 @@ public class manage_bullets : MonoBehaviour {
 		PlayerPrefs.SetInt("sniper_10_bullet",10);
 		
 		
-		// Shotgun keys begin at mission 8, even though missions 6 and 7 already set haveWeapon
-		// true for it.
+		// Shotgun keys begin at mission 8, even though mission 7 already sets haveWeapon true
+		// for it.
 		PlayerPrefs.SetInt("shootgun_8_ammo",25);
 		PlayerPrefs.SetInt("shootgun_8_bullet",20);
 		
@@ -268,13 +268,12 @@ public class manage_bullets : MonoBehaviour {
 			
 			ak47.GetComponent<WeaponBehavior>().haveWeapon = true;
 			
-			sniper.GetComponent<WeaponBehavior>().haveWeapon = false;
+			// From mission 6 on, the sniper is owned, loaded and selected; the shotgun is not yet.
+			sniper.GetComponent<WeaponBehavior>().haveWeapon = true;
 			
-			// In mission 6 the shotgun is owned but its ammo and bullets are not set here, while
-			// the sniper is loaded but not owned.
-			shootgun.GetComponent<WeaponBehavior>().haveWeapon = true;
+			shootgun.GetComponent<WeaponBehavior>().haveWeapon = false;
 			
-			playerWeapon.StartCoroutine(playerWeapon.SelectWeapon(5));
+			playerWeapon.StartCoroutine(playerWeapon.SelectWeapon(6));
 			GUIScript.tempHitPoint=player.hitPoints = PlayerPrefs.GetFloat("player_life_6");
 			ZombiCtrlScript.noOfCash = PlayerPrefs.GetFloat("player_cash_6");
 			ZombiCtrlScript.noOfDeath=66;

@@ -161,6 +161,16 @@ public class MenuTests : GameTest
         Assert.Equal(0, DistanceTo(2), 3);
         Assert.True(Spot(2, 0).activeInHierarchy);
         Assert.False(Spot(0, 0).activeInHierarchy);
+
+        // Mission 6 adds the sniper, not the shotgun; mission 9 starts on its own wave point.
+        Host.Start(null);
+        PlayerPrefs.SetInt("unlockPoint", 10);
+        Do("click Play_Btn_Clicked", "wait 1.6", "click mission_6_Btn_Clicked", "wait 0.2");
+        Assert.True(Gun("Sniper").haveWeapon && Shown("Sniper"));
+        Assert.False(Gun("Shotgun").haveWeapon);
+        Do("key escape", "click home_Btn_Clicked", "wait 0.1", "click Play_Btn_Clicked", "wait 1.6", "click mission_9_Btn_Clicked");
+        Assert.Equal(11, moveTONextPoint.index);
+        Assert.Equal(104, ZombiCtrlScript.noOfDeath);
     }
 
     [Fact]
