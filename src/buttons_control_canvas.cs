@@ -274,8 +274,8 @@ public class buttons_control_canvas : MonoBehaviour {
         ZombiCtrlScript.noOfDeath = 0;
         ZombiCtrlScript.noOfCash = 0;
         setPositionZombie();
-        // Unlike the mission handlers, this sets the waypoint index to the mission number itself.
-        moveTONextPoint.index = noOfMissionStart;
+        // The waypoint index goes back to the one the mission's handler starts it at.
+        moveTONextPoint.index = new int[] { 0, 0, 1, 2, 4, 5, 8, 9, 10, 11, 12 }[noOfMissionStart];
 
         Application.LoadLevel(1);
         isPlayBtnClicked = true;
@@ -368,8 +368,9 @@ public class buttons_control_canvas : MonoBehaviour {
         Time.timeScale = 1;
 
         switch_Canvas_script_Menu.returnFromGame = true;
-        // Reads without a HasKey check, so a missing key sets soundEffects to 0 (sound off).
-        MyAudioSettings.soundEffects = PlayerPrefs.GetInt("DeathSoundEffect");
+        // Without the saved key, soundEffects keeps whatever value it already had.
+        if (PlayerPrefs.HasKey("DeathSoundEffect"))
+            MyAudioSettings.soundEffects = PlayerPrefs.GetInt("DeathSoundEffect");
 
         Application.LoadLevel(0);
     }

@@ -167,6 +167,7 @@ public class GameplayTests : GameTest
         Assert.True(Shown("GamePlayCanvas"));
         Assert.False(Shown("MissionFailedDialog"));
         Assert.Equal(1, FPSrotateScript.CurrentMission);
+        Assert.Equal(0, moveTONextPoint.index);
         Assert.True(DistanceTo(1) == 0);
         Assert.Equal(1, MyAudioSettings.soundEffects);
     }
@@ -205,7 +206,7 @@ public class GameplayTests : GameTest
         Assert.True(buttons_control_canvas.isPlayBtnClicked);
         Do("wait 0.1", "key escape", "click home_Btn_Clicked");
         Assert.Equal("Menu", Engine.SceneName);
-        Assert.Equal(0, MyAudioSettings.soundEffects);
+        Assert.Equal(1, MyAudioSettings.soundEffects);
     }
 
     [Fact]
