@@ -85,8 +85,9 @@ public class liveMenuScript : MonoBehaviour
 			{
 				GetComponent<Animator>().SetFloat("eat", 0f, 0f, Time.deltaTime);
 				GetComponent<Animator>().SetFloat("up", 0.2f, 0.2f, Time.deltaTime);
-				// This is scheduled on every frame of the up phase; myTime resets 5 s after the
-				// first call, which restarts the cycle.
+				// This is rescheduled on every frame of the up phase; myTime resets 5 s after the
+				// last one, which restarts the cycle.
+				CancelInvoke("waitFunc");
 				Invoke("waitFunc", 5f);
 			}
 		}
@@ -99,7 +100,7 @@ public class liveMenuScript : MonoBehaviour
 
 	void soundCarHit()
 	{
-		if (PlayerPrefs.GetString("SoundOnOff") == "ON")
+		if (PlayerPrefs.GetString("SoundOnOff") != "OFF")
 		{
 			GetComponent<AudioSource>().PlayOneShot(carHitSound, 0.7F);
 		}
@@ -108,7 +109,7 @@ public class liveMenuScript : MonoBehaviour
 	void soundBurningFire()
 	{
 		GetComponent<AudioSource>().PlayOneShot(burningFire,0.9F);
-		if (PlayerPrefs.GetString("SoundOnOff") == "ON")
+		if (PlayerPrefs.GetString("SoundOnOff") != "OFF")
 		{
 			GetComponent<AudioSource>().volume = 1f;
 			GetComponent<AudioSource>().mute = false;
