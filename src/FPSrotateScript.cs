@@ -307,9 +307,9 @@ public class FPSrotateScript : MonoBehaviour
 		
     
 	   // Any left click or touch closes whichever pop-up is open, unless DontDisablePopupBool is
-	   // set during the level-2 entry walk. GetMouseButton holds true while pressed, so this block
-	   // runs every frame the button is down, queueing another Invoke each time.
-	   if (weaponAdded.Contains(Input.mousePosition) && Input.GetMouseButton(0) && DontDisablePopupBool == false)
+	   // set during the level-2 entry walk. GetMouseButtonDown is true only on the frame the button
+	   // goes down, so holding it runs this block once.
+	   if (weaponAdded.Contains(Input.mousePosition) && Input.GetMouseButtonDown(0) && DontDisablePopupBool == false)
         {   
 			
            // The Animator float goes back to 0, so timeScaleZeroForCongrats no longer freezes
@@ -403,8 +403,8 @@ public class FPSrotateScript : MonoBehaviour
         }
         else if (CurrentMission >= 20 && CurrentMission <= 30)
         {
-            // This condition is true for every mission number, so 24 and 26 walk like the rest.
-            if (CurrentMission != 24 || CurrentMission != 26)
+            // Missions 24 and 26 do not walk.
+            if (CurrentMission != 24 && CurrentMission != 26)
             {
                 while (Vector3.Distance(player.transform.position, PlayerPos[CurrentMission].position) > 1.25f)
                 {
