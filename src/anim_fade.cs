@@ -18,11 +18,12 @@ public class anim_fade : MonoBehaviour {
 	void OnGUI () {
 		GUI.depth = 10;
 		GUI.color = currentColor;
-		// A new 1×1 texture is built on every OnGUI call.
+		// A new 1×1 texture is built on every OnGUI call and destroyed once drawn.
 		Texture2D texture = new Texture2D(1, 1);
 		texture.SetPixel(0, 0, currentColor);
 		texture.Apply();
 		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), texture);		
+		Destroy(texture);
 	}
 
 	void FixedUpdate () {
@@ -32,8 +33,8 @@ public class anim_fade : MonoBehaviour {
 
 	public void resetFunc()
 	{
-		// t is not reset, so once duration has passed since Start, the next fixed step goes
-		// straight to opaque.
+		// The fade starts again from now.
+		t = Time.time;
 		startColor = new Color(0, 0, 0, 0);	// Black, transparent
 		endColor = new Color(0, 0, 0, 1);	// Black, opaque
 	}

@@ -23,6 +23,7 @@ public class anim_fade1 : MonoBehaviour {
 		texture.SetPixel(0, 0, currentColor);
 		texture.Apply();
 		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), texture);		
+		Destroy(texture);
 	}
 
 	void FixedUpdate () {
