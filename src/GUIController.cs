@@ -253,7 +253,7 @@ public class GUIController : MonoBehaviour {
 		//Pref for Mission menu, Intialization
 		if((PlayerPrefs.GetInt("MissionAnim")==0))
 		{
-			PlayerPrefs.SetInt("MenuAnim",1);
+			PlayerPrefs.SetInt("MissionAnim",1);
 		}
 
 

@@ -22,12 +22,12 @@ public class shoot_head_audio : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (shoot_head.headShot && MyAudioSettings.soundEffects == 1)
+        if (shoot_head.headShot)
         {
-            GetComponent<AudioSource>().PlayOneShot(head_shot, 0.6f);
-            // Cleared only inside this branch, so with sound effects off the flag stays set until
-            // they are turned on.
+            // Cleared even while muted, so a muted headshot never plays later.
             shoot_head.headShot = false;
+            if (MyAudioSettings.soundEffects == 1)
+                GetComponent<AudioSource>().PlayOneShot(head_shot, 0.6f);
         }
 
         if (buttons_control_canvas.isNoEnoughCash)
