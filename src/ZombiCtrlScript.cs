@@ -64,7 +64,6 @@ public class ZombiCtrlScript : MonoBehaviour
 	bool designationSet = true;
 
 	public static int noOfAttackZombi;
-	int zombiAttacking = 0;
 	bool isAttackZombi;
 
 	public bool headshot = false;
@@ -186,7 +185,6 @@ public class ZombiCtrlScript : MonoBehaviour
 			anim.speed = animationSpeed;
 			GetComponent<Animator>().SetFloat("attack", 0f, 0f, Time.deltaTime);// walking;
 			GetComponent<Animator>().SetFloat("walk", 0.2f, 0.2f, Time.deltaTime);// walking;
-			zombiAttacking = 0;
 		}
 		else if (nav.remainingDistance <= nav.stoppingDistance && life > 0 && birthTime >= 1.5f)
 		{
@@ -211,7 +209,6 @@ public class ZombiCtrlScript : MonoBehaviour
 				Invoke("isAttackTrueFunc", 1.5f);
 				attackState = true;
 			}
-			zombiAttacking = 1;
 		}
 
 		if ((isAttack == true) && (gameObject.GetComponent<ZombiCtrlScript>().life > 0))
@@ -256,7 +253,6 @@ public class ZombiCtrlScript : MonoBehaviour
 				GetComponent<AudioSource>().enabled = false;
 			}
 			Invoke("isAttackTrueFunc", 1f);
-			zombiAttacking = 1;
 		}
 
 		if ((gameObject.GetComponent<ZombiCtrlScript>().life <= 0))
