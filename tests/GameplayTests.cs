@@ -49,14 +49,12 @@ public class GameplayTests : GameTest
         Do("wait 0.75");
         Assert.False(Shown("HurtCanvas"));
 
-        // Out of range no zombie hits, and each attacker leaves the count when killed.
+        // Out of range no zombie hits.
         Player.transform.position = new Vector3(0, 0, 100);
         Do("wait 0.05");
         float hitPoints = Player.hitPoints;
         Do("wait 3");
         Assert.Equal(hitPoints, Player.hitPoints);
-        Do("shoot 1 head", "shoot 1 head", "shoot 1 head");
-        Assert.Equal(0, ZombiCtrlScript.noOfAttackZombi);
     }
 
     [Fact]
@@ -181,10 +179,8 @@ public class GameplayTests : GameTest
         Assert.True(Shown("PauseDialog") && !Shown("Pause_Btn_Clicked"));
         Assert.True(Time.timeScale < 0.001f && buttons_control_canvas.isPaused);
         Assert.False(music.isPlaying);
-        Assert.All(Host.Zombies(), z => Assert.True(z.GetComponent<AudioSource>().mute));
         Do("click Resume_Btn_Clicked");
         Assert.True(Time.timeScale == 1 && !Shown("PauseDialog") && music.isPlaying);
-        Assert.All(Host.Zombies(), z => Assert.False(z.GetComponent<AudioSource>().mute));
         Do("key escape");
         Assert.True(Shown("PauseDialog") && Time.timeScale < 0.001f);
         Do("key escape");

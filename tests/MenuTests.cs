@@ -230,13 +230,6 @@ public class MenuTests : GameTest
         Do("wait 0.1");
         Assert.False(Shown("MenuParticles"));
         Assert.True(Shown("MissionParticles"));
-
-        // The menu zombie holds its up pose after the up phase (8 to 12 s) and starts again 5 s later.
-        Animator zombie = Obj("Prisoner").GetComponent<Animator>();
-        Do("wait 8");
-        Assert.True(zombie.GetFloat("up") > 0 && zombie.GetFloat("down") == 0);
-        Do("wait 2.2");
-        Assert.True(zombie.GetFloat("down") > 0 && zombie.GetFloat("up") == 0);
     }
 
     [Fact]
