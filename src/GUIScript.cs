@@ -51,18 +51,18 @@ public class GUIScript : MonoBehaviour
 			GUI.DrawTexture(new Rect(Screen.width*0.1f, Screen.height*0.4f, Screen.height*0.7f, Screen.height*0.4f), injuredImage);
 		}
 
-		text_Killed.GetComponent<Text>().text = "" + ZombiCtrlScript.noOfDeath;
-		text_cash.GetComponent<Text>().text = "$ " + ZombiCtrlScript.noOfCash;
+		text_Killed.text = "" + ZombiCtrlScript.noOfDeath;
+		text_cash.text = "$ " + ZombiCtrlScript.noOfCash;
 
 		if(!katanaActivateText.activeSelf)
 		{
-			text_bullet.GetComponent<Text>().text = "" + remainBullet + "/" + totalBullet;
+			text_bullet.text = "" + remainBullet + "/" + totalBullet;
 			reloadBtnDisableForKatana.SetActive(true);
 		}
 		else
 		{
 			// While the katana text is active, ammo reads 1 / 1 and the reload button is hidden.
-			text_bullet.GetComponent<Text>().text = "1 / 1";
+			text_bullet.text = "1 / 1";
 			reloadBtnDisableForKatana.SetActive(false);
 		}
 	}

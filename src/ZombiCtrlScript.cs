@@ -211,7 +211,7 @@ public class ZombiCtrlScript : MonoBehaviour
 			}
 		}
 
-		if ((isAttack == true) && (gameObject.GetComponent<ZombiCtrlScript>().life > 0))
+		if ((isAttack == true) && (life > 0))
 		{
 			anim.speed = 1.7f;
 			GetComponent<Animator>().SetFloat("walk", 0f, 0f, Time.deltaTime);// walking;
@@ -255,7 +255,7 @@ public class ZombiCtrlScript : MonoBehaviour
 			Invoke("isAttackTrueFunc", 1f);
 		}
 
-		if ((gameObject.GetComponent<ZombiCtrlScript>().life <= 0))
+		if (life <= 0)
 		{
 			nav.destination = zombiesForDist.position;
 			GetComponent<Animator>().SetFloat("walk", 0f, 0f, Time.deltaTime);// walking;
@@ -317,7 +317,7 @@ public class ZombiCtrlScript : MonoBehaviour
 
 			nav.speed = 0f;
 			fwd = zombiesForDist.TransformDirection(0, 0, nav.speed);
-			this.GetComponent<Rigidbody>().MovePosition(new Vector3(this.GetComponent<Rigidbody>().position.x, this.GetComponent<Rigidbody>().position.y, this.GetComponent<Rigidbody>().position.z) + fwd * Time.deltaTime);
+			GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + fwd * Time.deltaTime);
 			// Hides the zombie and its parent 3.5 s after death begins.
 			Invoke("hideZombi", 3.5f);
 		}
@@ -349,7 +349,7 @@ public class ZombiCtrlScript : MonoBehaviour
 	public void ApplyDamage(float damage)
 	{
 		// The cast truncates toward zero: a damage of 34.9 removes 34.
-		this.GetComponent<ZombiCtrlScript>().life -= (int)damage;
+		life -= (int)damage;
 	}
 
 	void hideZombi()

@@ -435,7 +435,7 @@ public class buttons_control_canvas : MonoBehaviour {
         // The no-ammo warning shows only when both the reserve and the magazine are empty. The
         // clone destroys itself after 0.4 s.
         if ((playerWeapon.weaponOrder[playerWeapon.childNum].GetComponent<WeaponBehavior>().ammo + playerWeapon.weaponOrder[playerWeapon.childNum].GetComponent<WeaponBehavior>().bulletsLeft) == 0) {
-            GameObject noAmmoClone = (GameObject)Instantiate(noAmmo, transform.position, transform.rotation);
+            GameObject noAmmoClone = Instantiate(noAmmo, transform.position, transform.rotation);
             Destroy(noAmmoClone, 0.4f);
             if (MyAudioSettings.soundEffects == 1) {
                 GetComponent<AudioSource>().PlayOneShot(noAmmoSound, 1f);
@@ -454,12 +454,12 @@ public class buttons_control_canvas : MonoBehaviour {
         // An empty weapon shows the no-ammo warning. Otherwise, if WeaponBehavior.noAmmo is set, a
         // reload prompt shows for 0.5 s.
         if ((playerWeapon.weaponOrder[playerWeapon.childNum].GetComponent<WeaponBehavior>().ammo + playerWeapon.weaponOrder[playerWeapon.childNum].GetComponent<WeaponBehavior>().bulletsLeft) == 0) {
-            GameObject noAmmoClone = (GameObject)Instantiate(noAmmo, transform.position, transform.rotation);
+            GameObject noAmmoClone = Instantiate(noAmmo, transform.position, transform.rotation);
             Destroy(noAmmoClone, 0.4f);
         }
 
         else if (WeaponBehavior.noAmmo == true) {
-            GameObject reloadClone = Instantiate(reload, transform.position, transform.rotation) as GameObject;
+            GameObject reloadClone = Instantiate(reload, transform.position, transform.rotation);
             Destroy(reloadClone, 0.5f);
         }
     }
@@ -492,12 +492,12 @@ public class buttons_control_canvas : MonoBehaviour {
                 playerWeapon.weaponOrder[playerWeapon.childNum].GetComponent<WeaponBehavior>().ammo += 5;
                 ZombiCtrlScript.noOfCash -= 200;
             }
-            GameObject purchse = Instantiate(purchseText, transform.position, transform.rotation) as GameObject;
+            GameObject purchse = Instantiate(purchseText, transform.position, transform.rotation);
             Destroy(purchse, 0.5f);
             isPurchase = true;
         }
         else {
-            GameObject noCashClone = Instantiate(noCash, transform.position, transform.rotation) as GameObject;
+            GameObject noCashClone = Instantiate(noCash, transform.position, transform.rotation);
             Destroy(noCashClone, 0.5f);
             isNoEnoughCash = true;
         }
@@ -512,12 +512,12 @@ public class buttons_control_canvas : MonoBehaviour {
                 // fpsPlayer.hitPoints.
                 GUIScript.tempHitPoint += 50;
                 ZombiCtrlScript.noOfCash -= 200;
-                GameObject purchse = Instantiate(purchseText, transform.position, transform.rotation) as GameObject;
+                GameObject purchse = Instantiate(purchseText, transform.position, transform.rotation);
                 Destroy(purchse, 0.5f);
                 isPurchase = true;
             }
             else {
-                GameObject noCashClone = Instantiate(noCash, transform.position, transform.rotation) as GameObject;
+                GameObject noCashClone = Instantiate(noCash, transform.position, transform.rotation);
                 Destroy(noCashClone, 0.5f);
                 isNoEnoughCash = true;
             }

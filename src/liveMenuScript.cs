@@ -28,13 +28,13 @@ public class liveMenuScript : MonoBehaviour
 
 		// Per-zombie phase bounds in seconds: down until firstVal, eat until secondVal, up until
 		// thirdVal.
-		if (zombie.gameObject.name == "Yaku")
+		if (zombie.name == "Yaku")
 		{
 			firstVal = 0.4f;
 			secondVal = 5f;
 			thirdVal = 15f;
 		}
-		if (zombie.gameObject.name == "Prisoner")
+		if (zombie.name == "Prisoner")
 		{
 			firstVal = 0.4f;
 			secondVal = 8f;
@@ -64,7 +64,7 @@ public class liveMenuScript : MonoBehaviour
 		}
 
 		myTime += Time.deltaTime;
-		if (zombie.gameObject.name == "WarZombie")
+		if (zombie.name == "WarZombie")
 		{
 			GetComponent<Animator>().SetFloat("attack", 0.2f, 0.2f, Time.deltaTime);
 		}

@@ -22,7 +22,7 @@ public class missionValues : MonoBehaviour {
 		// At 0 the body stays where it was placed; other values index mission directly, so that
 		// array needs one more slot than the highest mission number.
 		if(buttons_control_canvas.noOfMissionStart > 0)
-			GetComponent<Rigidbody>().position = new Vector3(mission[buttons_control_canvas.noOfMissionStart].position.x,mission[buttons_control_canvas.noOfMissionStart].position.y,mission[buttons_control_canvas.noOfMissionStart].position.z);
+			GetComponent<Rigidbody>().position = mission[buttons_control_canvas.noOfMissionStart].position;
 		
 	}
 

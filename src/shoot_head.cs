@@ -20,7 +20,7 @@ public class shoot_head : MonoBehaviour {
     {
         // Takes a fixed 101 whatever damage is passed, marks the zombie's kill as a headshot, then
         // raises the static flag that shoot_head_audio plays.
-        zombiCtrlScr.GetComponent<ZombiCtrlScript>().life -= 101;
+        zombiCtrlScr.life -= 101;
         zombiCtrlScr.headshot = true;
         headShot = true;
     }

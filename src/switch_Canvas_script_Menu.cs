@@ -29,7 +29,7 @@ public class switch_Canvas_script_Menu : MonoBehaviour
                 {
                     // The fade-out lives 1.6s and the switch runs at 1.5s, so the canvas changes
                     // while the fade still covers it.
-                    fadeOutGameObj = Instantiate(fadeOutPrefeb, transform.position, transform.rotation) as GameObject;
+                    fadeOutGameObj = Instantiate(fadeOutPrefeb, transform.position, transform.rotation);
                     Destroy(fadeOutGameObj, 1.6f);
                     Invoke("waitForSwitch_Menu_to_Mission", 1.5f);
                 }
@@ -56,7 +56,7 @@ public class switch_Canvas_script_Menu : MonoBehaviour
 
                 if (!returnFromGame)
                 {
-                    fadeOutGameObj = Instantiate(fadeOutPrefeb, transform.position, transform.rotation) as GameObject;
+                    fadeOutGameObj = Instantiate(fadeOutPrefeb, transform.position, transform.rotation);
                     Destroy(fadeOutGameObj, 1.6f);
                     Invoke("waitForSwitch_Mission_to_Menu", 1.5f);
                 }
@@ -80,7 +80,7 @@ public class switch_Canvas_script_Menu : MonoBehaviour
         {
             if (!returnFromGame)
             {
-                fadeInGameObj = Instantiate(fadeInPrefeb, transform.position, transform.rotation) as GameObject;
+                fadeInGameObj = Instantiate(fadeInPrefeb, transform.position, transform.rotation);
                 Destroy(fadeInGameObj, 1.1f);
             }
 
@@ -99,7 +99,7 @@ public class switch_Canvas_script_Menu : MonoBehaviour
         {
             if (!returnFromGame)
             {
-                fadeInGameObj = Instantiate(fadeInPrefeb, transform.position, transform.rotation) as GameObject;
+                fadeInGameObj = Instantiate(fadeInPrefeb, transform.position, transform.rotation);
                 Destroy(fadeInGameObj, 1.1f);
             }
 
