@@ -57,7 +57,7 @@ public class CameraKick : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        AdsManager _admobManager = AdsManager.defaultManager;
+        _ = AdsManager.defaultManager;
         //Transform of the current script
         myTransform = transform;
         //Player in live mode

@@ -25,9 +25,8 @@ public class GUIController : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		// The local variable is never used. The call only touches AdsManager.defaultManager at
-		// startup.
-		AdsManager AdsObject = AdsManager.defaultManager;
+		// Only touches AdsManager.defaultManager at startup.
+		_ = AdsManager.defaultManager;
 		// Runs before SoundCheck and MusicCheck so that SOUND and MUSIC already hold 1 on a first
 		// launch; otherwise they would read 0 and start muted.
 		PlayerPreferencesCheck();

@@ -112,7 +112,7 @@ public class buttons_control_canvas : MonoBehaviour {
     void Start() {
         // The statics below are reset here because their values carry over from the previous
         // scene.
-        AdsManager amgrScript = AdsManager.defaultManager;
+        _ = AdsManager.defaultManager;
         isPaused = false;
         isPauseBtnClicked = false;
         isSettingBtnClicked = false;
