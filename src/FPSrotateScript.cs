@@ -319,8 +319,8 @@ public class FPSrotateScript : MonoBehaviour
             {
 		   	congtatesImage.GetComponent<Animator>().SetFloat("weapon", 0.0f, 0.0f, Time.deltaTime);
                 Invoke("CongratulationFalse", 0.3f);
-                this.ZombiesPos[FPSrotateScript.CurrentMission].gameObject.SetActive(true);
-                FPSrotateScript.ZombiesRemainingInTheHood = this.ZombiesPos[FPSrotateScript.CurrentMission].childCount;
+                ZombiesPos[CurrentMission].gameObject.SetActive(true);
+                ZombiesRemainingInTheHood = ZombiesPos[CurrentMission].childCount;
                 MainMenuBtnClickAS_Play();
                 Time.timeScale = 1;
             }
@@ -328,8 +328,8 @@ public class FPSrotateScript : MonoBehaviour
             {	
 			weaponAddedImg.GetComponent<Animator>().SetFloat("weapon", 0.0f, 0.0f, Time.deltaTime);
                 Invoke("addWeaponFalse", 0.3f);
-                this.ZombiesPos[FPSrotateScript.CurrentMission].gameObject.SetActive(true);
-                FPSrotateScript.ZombiesRemainingInTheHood = this.ZombiesPos[FPSrotateScript.CurrentMission].childCount;
+                ZombiesPos[CurrentMission].gameObject.SetActive(true);
+                ZombiesRemainingInTheHood = ZombiesPos[CurrentMission].childCount;
                 MainMenuBtnClickAS_Play();
                 Time.timeScale = 1;
                 if (showAd)
@@ -343,12 +343,12 @@ public class FPSrotateScript : MonoBehaviour
         // acting, so each event is handled once per raise.
         if(ZombiCtrlScript.LevelUp == true)
         {
-            ZombiCtrlScript.LevelUp = !ZombiCtrlScript.LevelUp;
+            ZombiCtrlScript.LevelUp = false;
             StartCoroutine(MoveToNextPt());
         }
         if(ZombiCtrlScript.ZombieDead == true)
         {
-            ZombiCtrlScript.ZombieDead = !ZombiCtrlScript.ZombieDead;
+            ZombiCtrlScript.ZombieDead = false;
             // No spawn is queued once the countdown reaches 0.
             if(ZombiesRemainingInTheHood > 0)
             {
@@ -529,7 +529,7 @@ public class FPSrotateScript : MonoBehaviour
                 playerWeapon.StartCoroutine(playerWeapon.SelectWeapon(4));
                 break;
             case 6:
-                this.ZombiesPos[CurrentMission].gameObject.SetActive(true);
+                ZombiesPos[CurrentMission].gameObject.SetActive(true);
                 ZombiesRemainingInTheHood = ZombiesPos[CurrentMission].childCount;
                 break;
             //For Level 2

@@ -118,7 +118,6 @@ public class buttons_control_canvas : MonoBehaviour {
         isSettingBtnClicked = false;
         isHelpBtnClicked = false;
         isSoundExitBtnClicked = false;
-        isSoundExitBtnClicked = false;
         isSoundBtnClicked = false;
         isMusicBtnClicked = false;
 
@@ -305,7 +304,6 @@ public class buttons_control_canvas : MonoBehaviour {
             PlayerPrefs.SetInt("MenuAnim", 2);
             isPlayBtnClicked = true;
             isBackBtnClicked = false;
-            isSoundExitBtnClicked = false;
             isSoundExitBtnClicked = false;
             missionStart = false;
         }
