@@ -90,7 +90,7 @@ public class FPSrotateScript : MonoBehaviour
        
        ZombiesGroupsCount = new int[30];
        // ZombiesPos must have at least 27 entries, or this loop throws when it reaches index 26.
-       for (int i = 0; i < 30; i++)
+       for (int i = 0; i < ZombiesGroupsCount.Length; i++)
        {
            if ((i >= 0 && i <= 6)||(i>=10 && i<=15) || (i>=20 && i<=26))
            {

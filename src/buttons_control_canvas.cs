@@ -143,15 +143,14 @@ public class buttons_control_canvas : MonoBehaviour {
     void Update() {
         myTimer += Time.deltaTime;
 
-        // The text cycles through all four entries of txt; i wraps from 3 back to 0, so txt must
-        // keep exactly four entries. Example: at 60 fps each dot step shows for about 11 frames,
-        // roughly 0.18 s.
+        // The text cycles through the entries of txt, wrapping from the last back to the first.
+        // Example: at 60 fps each dot step shows for about 11 frames, roughly 0.18 s.
         if (ao != null) {
             loadingText.text = txt[i];
             if (loadingTime < 10)
                 loadingTime++;
             else {
-                if (i != 3)
+                if (i != txt.Length - 1)
                     i++;
                 else
                     i = 0;

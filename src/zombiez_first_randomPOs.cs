@@ -26,7 +26,7 @@ public class zombiez_first_randomPOs : MonoBehaviour
     /// </summary>
     void FixedUpdate()
     {
-        random = Random.Range(0, 6); //randomly pick the numbers
+        random = Random.Range(0, arrayArrange.Length); //randomly pick the numbers
 
         if (arrayArrange[random] == 0)
         {
