@@ -151,7 +151,7 @@ public class FPSrotateScript : MonoBehaviour
     IEnumerator SettingUpStartPlayerPosition()
     {
         CurrentMission = GUIController.SelectedLevel;
-        float TempCounter = 0;
+        float turnCounter = 0;
         // Missions 6 and 10-15 do not follow the "start at i, face i+1" pattern: 6 starts and
         // faces point 7, and 10-15 all start at point 12. Any other mission number skips placement
         // but still enables mouse look.
@@ -159,9 +159,9 @@ public class FPSrotateScript : MonoBehaviour
         {
             case 0:
               player.transform.position = PlayerPos[0].position;
-              while(TempCounter <3.5f)
+              while(turnCounter <3.5f)
               {
-                 TempCounter+=0.1f;
+                 turnCounter+=0.1f;
                  yield return new WaitForSeconds(0.005f);
                  transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(PlayerPos[1].position - transform.position), Time.deltaTime * 10.0f);
                  transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
@@ -169,9 +169,9 @@ public class FPSrotateScript : MonoBehaviour
               break;
             case 1:
               player.transform.position = PlayerPos[1].position;
-              while(TempCounter <3.5f)
+              while(turnCounter <3.5f)
               {
-                 TempCounter+=0.1f;
+                 turnCounter+=0.1f;
                  yield return new WaitForSeconds(0.005f);
                  transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(PlayerPos[2].position - transform.position), Time.deltaTime * 10.0f);
                  transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
@@ -179,9 +179,9 @@ public class FPSrotateScript : MonoBehaviour
               break;
             case 2:
               player.transform.position = PlayerPos[2].position;
-              while(TempCounter <3.5f)
+              while(turnCounter <3.5f)
               {
-                 TempCounter+=0.1f;
+                 turnCounter+=0.1f;
                  yield return new WaitForSeconds(0.005f);
                  transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(PlayerPos[3].position - transform.position), Time.deltaTime * 10.0f);
                  transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
@@ -189,9 +189,9 @@ public class FPSrotateScript : MonoBehaviour
               break;
             case 3:
               player.transform.position = PlayerPos[3].position;
-              while(TempCounter <3.5f)
+              while(turnCounter <3.5f)
               {
-                 TempCounter+=0.1f;
+                 turnCounter+=0.1f;
                  yield return new WaitForSeconds(0.005f);
                  transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(PlayerPos[4].position - transform.position), Time.deltaTime * 10.0f);
                  transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
@@ -199,9 +199,9 @@ public class FPSrotateScript : MonoBehaviour
               break;
             case 4:
               player.transform.position = PlayerPos[4].position;
-              while(TempCounter <3.5f)
+              while(turnCounter <3.5f)
               {
-                 TempCounter+=0.1f;
+                 turnCounter+=0.1f;
                  yield return new WaitForSeconds(0.005f);
                  transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(PlayerPos[5].position - transform.position), Time.deltaTime * 10.0f);
                  transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
@@ -209,9 +209,9 @@ public class FPSrotateScript : MonoBehaviour
               break;
             case 5:
               player.transform.position = PlayerPos[5].position;
-              while(TempCounter <3.5f)
+              while(turnCounter <3.5f)
               {
-                 TempCounter+=0.1f;
+                 turnCounter+=0.1f;
                  yield return new WaitForSeconds(0.005f);
                  transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(PlayerPos[6].position - transform.position), Time.deltaTime * 10.0f);
                  transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
@@ -219,9 +219,9 @@ public class FPSrotateScript : MonoBehaviour
               break;
             case 6:
               player.transform.position = PlayerPos[7].position;
-              while(TempCounter <3.5f)
+              while(turnCounter <3.5f)
               {
-                 TempCounter+=0.1f;
+                 turnCounter+=0.1f;
                  yield return new WaitForSeconds(0.005f);
                  transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(PlayerPos[7].position - transform.position), Time.deltaTime * 10.0f);
                  transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
@@ -230,9 +230,9 @@ public class FPSrotateScript : MonoBehaviour
             //LevelTWO
             case 10:
               player.transform.position = PlayerPos[12].position;
-              while(TempCounter <3.5f)
+              while(turnCounter <3.5f)
               {
-                 TempCounter+=0.1f;
+                 turnCounter+=0.1f;
                  yield return new WaitForSeconds(0.005f);
                  transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(PlayerPos[13].position - transform.position), Time.deltaTime * 10.0f);
                  transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
@@ -240,9 +240,9 @@ public class FPSrotateScript : MonoBehaviour
               break;
             case 11:
               player.transform.position = PlayerPos[12].position;
-              while(TempCounter <3.5f)
+              while(turnCounter <3.5f)
               {
-                 TempCounter+=0.1f;
+                 turnCounter+=0.1f;
                  yield return new WaitForSeconds(0.005f);
                  transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(PlayerPos[14].position - transform.position), Time.deltaTime * 10.0f);
                  transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
@@ -250,9 +250,9 @@ public class FPSrotateScript : MonoBehaviour
               break;
             case 12:
               player.transform.position = PlayerPos[12].position;
-              while(TempCounter <3.5f)
+              while(turnCounter <3.5f)
               {
-                 TempCounter+=0.1f;
+                 turnCounter+=0.1f;
                  yield return new WaitForSeconds(0.005f);
                  transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(PlayerPos[15].position - transform.position), Time.deltaTime * 10.0f);
                  transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
@@ -260,9 +260,9 @@ public class FPSrotateScript : MonoBehaviour
               break;
             case 13:
               player.transform.position = PlayerPos[12].position;
-              while(TempCounter <3.5f)
+              while(turnCounter <3.5f)
               {
-                 TempCounter+=0.1f;
+                 turnCounter+=0.1f;
                  yield return new WaitForSeconds(0.005f);
                  transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(PlayerPos[16].position - transform.position), Time.deltaTime * 10.0f);
                  transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
@@ -270,9 +270,9 @@ public class FPSrotateScript : MonoBehaviour
               break;
             case 14:
               player.transform.position = PlayerPos[12].position;
-              while(TempCounter <3.5f)
+              while(turnCounter <3.5f)
               {
-                 TempCounter+=0.1f;
+                 turnCounter+=0.1f;
                  yield return new WaitForSeconds(0.005f);
                  transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(PlayerPos[17].position - transform.position), Time.deltaTime * 10.0f);
                  transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
@@ -280,9 +280,9 @@ public class FPSrotateScript : MonoBehaviour
               break;
             case 15:
               player.transform.position = PlayerPos[12].position;
-              while(TempCounter <3.5f)
+              while(turnCounter <3.5f)
               {
-                 TempCounter+=0.1f;
+                 turnCounter+=0.1f;
                  yield return new WaitForSeconds(0.005f);
                  transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(PlayerPos[18].position - transform.position), Time.deltaTime * 10.0f);
                  transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
@@ -370,12 +370,12 @@ public class FPSrotateScript : MonoBehaviour
     /// wakes. With 10 children and 7 remaining it wakes child 10 - 7 + 2 = 5. The bound check skips
     /// spawning once that index would run past the last child.
     /// </summary>
-    IEnumerator SpawnNewZombie(int ZombiesRemainingInTheHoodTemp)
+    IEnumerator SpawnNewZombie(int remainingAtDeath)
     {
         yield return new WaitForSeconds(1.5f);
-        if(ZombiesPos[CurrentMission].childCount-ZombiesRemainingInTheHoodTemp + 2 < ZombiesPos[CurrentMission].childCount)
+        if(ZombiesPos[CurrentMission].childCount-remainingAtDeath + 2 < ZombiesPos[CurrentMission].childCount)
         {
-             ZombiesPos[CurrentMission].GetChild(ZombiesPos[CurrentMission].childCount-ZombiesRemainingInTheHoodTemp + 2).gameObject.SetActive(true);
+             ZombiesPos[CurrentMission].GetChild(ZombiesPos[CurrentMission].childCount-remainingAtDeath + 2).gameObject.SetActive(true);
         }
     }
 
@@ -596,7 +596,7 @@ public class FPSrotateScript : MonoBehaviour
         float speed = 5.0f;
         // Move our position a step closer to the target.
         float step = speed * Time.deltaTime;
-        float TempCounter = 0;
+        float turnCounter = 0;
         yield return new WaitForSeconds(1.0f);
         FadeIn.SetActive(true); 
         yield return new WaitForSeconds(1.0f);
@@ -633,9 +633,9 @@ public class FPSrotateScript : MonoBehaviour
         {
             player.transform.position = PlayerPos[CurrentMission].position;
 
-            while (TempCounter < 3.5f)
+            while (turnCounter < 3.5f)
             {
-                TempCounter += 0.1f;
+                turnCounter += 0.1f;
                 yield return new WaitForSeconds(0.005f);
                 transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(PlayerPos[CurrentMission + 1].position - transform.position), Time.deltaTime * 10.0f);
                 transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
@@ -652,12 +652,12 @@ public class FPSrotateScript : MonoBehaviour
                 yield return new WaitForSeconds(0.015f);
                 player.transform.position = Vector3.MoveTowards(player.transform.position, PlayerPos[CurrentMission + 1].position, step);
             }
-            TempCounter = 0;
+            turnCounter = 0;
             SmoothMouseLook.DontRotateAutomatically = true;
             
-            while (TempCounter < 2.0f)
+            while (turnCounter < 2.0f)
             {
-                TempCounter += 0.1f;
+                turnCounter += 0.1f;
                 yield return new WaitForSeconds(0.005f);
                 transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(PlayerPos[CurrentMission + 2].position - transform.position), Time.deltaTime * 10.0f);
                 transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
@@ -674,9 +674,9 @@ public class FPSrotateScript : MonoBehaviour
         {
             player.transform.position = PlayerPos[CurrentMission].position;
 
-            while (TempCounter < 1.5f)
+            while (turnCounter < 1.5f)
             {
-                TempCounter += 0.1f;
+                turnCounter += 0.1f;
                 yield return new WaitForSeconds(0.005f);
                 transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(PlayerPos[CurrentMission + 1].position - transform.position), Time.deltaTime * 10.0f);
                 transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);

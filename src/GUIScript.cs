@@ -40,8 +40,8 @@ public class GUIScript : MonoBehaviour
 		fpsPlayerScript.hitPoints = tempHitPoint;
 		// Negative hit points show as 0. Example: 35 of a maximum of 100 gives a bar value of
 		// 0.35.
-		float temptempPoints = fpsPlayerScript.hitPoints < 0 ? 0 : fpsPlayerScript.hitPoints;
-		health.value = temptempPoints / fpsPlayerScript.maximumHitPoints;
+		float shownHitPoints = fpsPlayerScript.hitPoints < 0 ? 0 : fpsPlayerScript.hitPoints;
+		health.value = shownHitPoints / fpsPlayerScript.maximumHitPoints;
 	}
 
 	void OnGUI()

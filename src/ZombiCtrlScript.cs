@@ -60,7 +60,7 @@ public class ZombiCtrlScript : MonoBehaviour
 
 	public GameObject canvasHurt;
 	public static bool isHurt = true;
-	bool flag = true;
+	bool isCashDue = true;
 	bool designationSet = true;
 
 	public static int noOfAttackZombi;
@@ -290,7 +290,7 @@ public class ZombiCtrlScript : MonoBehaviour
 				// isAttackZombi marks a zombie counted in noOfAttackZombi, so it leaves the count
 				// even if it was walking when killed.
 				noOfAttackZombi -= isAttackZombi ? 1 : 0;
-				if (flag)
+				if (isCashDue)
 				{
 					// A headshot kill pays 25 and any other kill pays 15. Example: two headshots
 					// and one body kill add 65.
@@ -302,7 +302,7 @@ public class ZombiCtrlScript : MonoBehaviour
 					{
 						noOfCash += 15;
 					}
-					flag = false;
+					isCashDue = false;
 				}
 			}
 

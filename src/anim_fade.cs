@@ -8,10 +8,10 @@ public class anim_fade : MonoBehaviour {
 	public  Color endColor			= new Color(0, 0, 0, 0);	// Black, transparent
 	public  float duration			= 3.0f;
 	internal Color currentColor;
-	private float t;
+	private float startTime;
 
 	void Start () {
-		t = Time.time;
+		startTime = Time.time;
 		currentColor = startColor;
 	}
 	
@@ -28,13 +28,13 @@ public class anim_fade : MonoBehaviour {
 
 	void FixedUpdate () {
 		// Lerp clamps the fraction to 0..1. Example: 1.5 s into a 3 s fade gives half alpha.
-		currentColor = Color.Lerp(startColor, endColor, (Time.time - t) / duration);
+		currentColor = Color.Lerp(startColor, endColor, (Time.time - startTime) / duration);
 	}
 
 	public void resetFunc()
 	{
 		// The fade starts again from now.
-		t = Time.time;
+		startTime = Time.time;
 		startColor = new Color(0, 0, 0, 0);	// Black, transparent
 		endColor = new Color(0, 0, 0, 1);	// Black, opaque
 	}

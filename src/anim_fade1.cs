@@ -8,10 +8,10 @@ public class anim_fade1 : MonoBehaviour {
 	public  Color endColor			= new Color(0, 0, 0, 0);	// Black, transparent
 	public  float duration			= 3.0f;
 	internal Color currentColor;
-	private float t;
+	private float startTime;
 
 	void Start () {
-		t = Time.time;
+		startTime = Time.time;
 		currentColor = startColor;
 	}
 	
@@ -27,6 +27,6 @@ public class anim_fade1 : MonoBehaviour {
 	}
 
 	void FixedUpdate () {
-		currentColor = Color.Lerp(startColor, endColor, (Time.time - t) / duration);
+		currentColor = Color.Lerp(startColor, endColor, (Time.time - startTime) / duration);
 	}
 }

@@ -76,7 +76,7 @@ public class buttons_control_canvas : MonoBehaviour {
     public AudioClip unlockMissionSound;
     public GameObject LoadingCanvas;
     public Text loadingText;
-    int i = 0;
+    int loadingTextIndex = 0;
     /// <summary>
     /// Counts frames, not seconds, so the loading text steps every 11 frames whatever the frame
     /// rate.
@@ -146,14 +146,14 @@ public class buttons_control_canvas : MonoBehaviour {
         // The text cycles through the entries of txt, wrapping from the last back to the first.
         // Example: at 60 fps each dot step shows for about 11 frames, roughly 0.18 s.
         if (ao != null) {
-            loadingText.text = txt[i];
+            loadingText.text = txt[loadingTextIndex];
             if (loadingTime < 10)
                 loadingTime++;
             else {
-                if (i != txt.Length - 1)
-                    i++;
+                if (loadingTextIndex != txt.Length - 1)
+                    loadingTextIndex++;
                 else
-                    i = 0;
+                    loadingTextIndex = 0;
                 loadingTime = 0;
             }
             // AsyncOperation.progress stops at 0.9 until scene activation, so the bar does not
@@ -489,8 +489,8 @@ public class buttons_control_canvas : MonoBehaviour {
                 playerWeapon.weaponOrder[playerWeapon.childNum].GetComponent<WeaponBehavior>().ammo += 5;
                 ZombiCtrlScript.noOfCash -= 200;
             }
-            GameObject purchse = Instantiate(purchseText, transform.position, transform.rotation);
-            Destroy(purchse, 0.5f);
+            GameObject purchaseClone = Instantiate(purchseText, transform.position, transform.rotation);
+            Destroy(purchaseClone, 0.5f);
             isPurchase = true;
         }
         else {
@@ -509,8 +509,8 @@ public class buttons_control_canvas : MonoBehaviour {
                 // fpsPlayer.hitPoints.
                 GUIScript.tempHitPoint += 50;
                 ZombiCtrlScript.noOfCash -= 200;
-                GameObject purchse = Instantiate(purchseText, transform.position, transform.rotation);
-                Destroy(purchse, 0.5f);
+                GameObject purchaseClone = Instantiate(purchseText, transform.position, transform.rotation);
+                Destroy(purchaseClone, 0.5f);
                 isPurchase = true;
             }
             else {

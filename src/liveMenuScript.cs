@@ -12,9 +12,9 @@ public class liveMenuScript : MonoBehaviour
 	public static bool isPlayBurning;
 	float myTime;
 	float t = 0.0f;
-	float firstVal = 0.4f;
-	float secondVal = 8f;
-	float thirdVal = 10f;
+	float downEnd = 0.4f;
+	float eatEnd = 8f;
+	float upEnd = 10f;
 	static int i = 0;
     
 	void Start()
@@ -26,19 +26,18 @@ public class liveMenuScript : MonoBehaviour
 			AudioListener.volume = 1f;
 		}
 
-		// Per-zombie phase bounds in seconds: down until firstVal, eat until secondVal, up until
-		// thirdVal.
+		// Per-zombie phase bounds in seconds: down until downEnd, eat until eatEnd, up until upEnd.
 		if (zombie.name == "Yaku")
 		{
-			firstVal = 0.4f;
-			secondVal = 5f;
-			thirdVal = 15f;
+			downEnd = 0.4f;
+			eatEnd = 5f;
+			upEnd = 15f;
 		}
 		if (zombie.name == "Prisoner")
 		{
-			firstVal = 0.4f;
-			secondVal = 8f;
-			thirdVal = 12f;
+			downEnd = 0.4f;
+			eatEnd = 8f;
+			upEnd = 12f;
 		}
 		// The car hit repeats every 4.172 s, starting at 1 s; the fire repeats every 1.032 s,
 		// starting at 0.2 s.
@@ -70,18 +69,18 @@ public class liveMenuScript : MonoBehaviour
 		}
 		else
 		{
-			if (myTime < firstVal)
+			if (myTime < downEnd)
 			{
 				GetComponent<Animator>().SetFloat("up", 0f, 0f, Time.deltaTime);
 				GetComponent<Animator>().SetFloat("down", 0.2f, 0.2f, Time.deltaTime);
 				GetComponent<Animator>().SetFloat("eat", 0.2f, 0.2f, Time.deltaTime);
 			}
-			else if (myTime >= firstVal && myTime < secondVal)
+			else if (myTime >= downEnd && myTime < eatEnd)
 			{
 				GetComponent<Animator>().SetFloat("down", 0f, 0f, Time.deltaTime);
 				GetComponent<Animator>().SetFloat("eat", 0.2f, 0.2f, Time.deltaTime);
 			}
-			else if (myTime >= secondVal && myTime < thirdVal)
+			else if (myTime >= eatEnd && myTime < upEnd)
 			{
 				GetComponent<Animator>().SetFloat("eat", 0f, 0f, Time.deltaTime);
 				GetComponent<Animator>().SetFloat("up", 0.2f, 0.2f, Time.deltaTime);

@@ -12,8 +12,8 @@ public class mission_Zoom_Script : MonoBehaviour
 	public Transform[] zoomObj;
 	private int index;
 	public Transform background;
-	private float time = 2.0f;
-	private float tempTime=0f;
+	private float zoomDuration = 2.0f;
+	private float zoomTime=0f;
 	public float zoomSpeed = 0.02f;
 	public float addX=20f;
 	public float addY=8f;
@@ -77,11 +77,11 @@ public class mission_Zoom_Script : MonoBehaviour
 		}else
 		{
 			
-			tempTime +=  Time.deltaTime;
+			zoomTime +=  Time.deltaTime;
 			
 			// The map scale grows by zoomSpeed every frame for the first 2 seconds, so the total
 			// growth depends on frame rate.
-			if(time > tempTime)
+			if(zoomDuration > zoomTime)
 				rectTrans.localScale = new Vector3(rectTrans.localScale.x + zoomSpeed, rectTrans.localScale.y+zoomSpeed, rectTrans.localScale.z+zoomSpeed);
 
 			

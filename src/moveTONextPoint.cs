@@ -44,7 +44,7 @@ public class moveTONextPoint : MonoBehaviour
     /// Cleared once a threshold schedules its Invokes, so that kill count does not schedule them
     /// again on later frames.
     /// </summary>
-    bool flag = true;
+    bool isThresholdArmed = true;
     // Use this for initialization
 
     void Start()
@@ -121,85 +121,85 @@ public class moveTONextPoint : MonoBehaviour
         // The kill count must reach the threshold on a frame where index also matches, so kills
         // that pass it in one frame still count. Invoke looks methods up by name, so renaming a
         // target breaks only at runtime.
-        if (ZombiCtrlScript.noOfDeath >= 9 && index == 0 && flag)
+        if (ZombiCtrlScript.noOfDeath >= 9 && index == 0 && isThresholdArmed)
         {
             // The move starts 4s after the kill and the point appears 2.5s after that. Each
             // threshold has its own second delay.
             Invoke("waitForPosition1", 4f);
             Invoke("setPointActivate", 6.5f);
-            flag = false;
+            isThresholdArmed = false;
         }
-        else if (ZombiCtrlScript.noOfDeath >= 21 && index == 1 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 21 && index == 1 && isThresholdArmed)
         {
             Invoke("waitForPosition2", 4f);
             Invoke("setPointActivate", 7.5f);
-            flag = false;
+            isThresholdArmed = false;
         }
-        else if (ZombiCtrlScript.noOfDeath >= 30 && index == 2 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 30 && index == 2 && isThresholdArmed)
         {
             Invoke("waitForPosition3", 4f);
             Invoke("setPointActivate", 6f);
-            flag = false;
+            isThresholdArmed = false;
         }
-        else if (ZombiCtrlScript.noOfDeath >= 34 && index == 3 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 34 && index == 3 && isThresholdArmed)
         {
             Invoke("waitForPosition4", 4f);
             Invoke("setPointActivate", 7f);
-            flag = false;
+            isThresholdArmed = false;
         }
-        else if (ZombiCtrlScript.noOfDeath >= 49 && index == 4 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 49 && index == 4 && isThresholdArmed)
         {
             Invoke("waitForPosition5", 4f);
             Invoke("setPointActivate", 7.5f);
-            flag = false;
+            isThresholdArmed = false;
         }
-        else if (ZombiCtrlScript.noOfDeath >= 55 && index == 5 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 55 && index == 5 && isThresholdArmed)
         {
             Invoke("waitForPosition6", 4f);
             Invoke("setPointActivate", 6.5f);
-            flag = false;
+            isThresholdArmed = false;
         }
-        else if (ZombiCtrlScript.noOfDeath >= 60 && index == 6 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 60 && index == 6 && isThresholdArmed)
         {
             Invoke("waitForPosition7", 4f);
             Invoke("setPointActivate", 6.5f);
-            flag = false;
+            isThresholdArmed = false;
         }
-        else if (ZombiCtrlScript.noOfDeath >= 66 && index == 7 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 66 && index == 7 && isThresholdArmed)
         {
             Invoke("waitForPosition8", 4f);
             Invoke("setPointActivate", 18.6f);
-            flag = false;
+            isThresholdArmed = false;
         }
-        else if (ZombiCtrlScript.noOfDeath >= 81 && index == 8 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 81 && index == 8 && isThresholdArmed)
         {
             Invoke("waitForPosition9", 4f);
             Invoke("setPointActivate", 7f);
-            flag = false;
+            isThresholdArmed = false;
         }
-        else if (ZombiCtrlScript.noOfDeath >= 92 && index == 9 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 92 && index == 9 && isThresholdArmed)
         {
             Invoke("waitForPosition10", 4f);
             Invoke("setPointActivate", 9.5f);
-            flag = false;
+            isThresholdArmed = false;
         }
-        else if (ZombiCtrlScript.noOfDeath >= 104 && index == 10 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 104 && index == 10 && isThresholdArmed)
         {
             Invoke("waitForPosition11", 4f);
             Invoke("setPointActivate", 7f);
-            flag = false;
+            isThresholdArmed = false;
         }
-        else if (ZombiCtrlScript.noOfDeath >= 119 && index == 11 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 119 && index == 11 && isThresholdArmed)
         {
             Invoke("waitForPosition12", 4f);
             Invoke("setPointActivate", 6f);
-            flag = false;
+            isThresholdArmed = false;
         }
-        else if (ZombiCtrlScript.noOfDeath >= 159 && index == 12 && flag)
+        else if (ZombiCtrlScript.noOfDeath >= 159 && index == 12 && isThresholdArmed)
         {
             // 159 kills at index 12 ends the level; no point is activated after it.
             Invoke("waitForCompleteLevel", 4f);
-            flag = false;
+            isThresholdArmed = false;
         }
     }
 
@@ -228,7 +228,7 @@ public class moveTONextPoint : MonoBehaviour
     void waitForPosition(int point)
     {
         index = point;
-        flag = true;
+        isThresholdArmed = true;
         waitForDisableIsMove();
     }
 

@@ -5,8 +5,8 @@ public class zombiez_first_randomPOs : MonoBehaviour
 
     public GameObject[] zombiePosition;
 
-    private int random;
-    private int[] arrayArrange = new int[6];
+    private int slot;
+    private int[] pickedSlots = new int[6];
 
 
     // Use this for initialization
@@ -26,11 +26,11 @@ public class zombiez_first_randomPOs : MonoBehaviour
     /// </summary>
     void FixedUpdate()
     {
-        random = Random.Range(0, arrayArrange.Length); //randomly pick the numbers
+        slot = Random.Range(0, pickedSlots.Length); //randomly pick the numbers
 
-        if (arrayArrange[random] == 0)
+        if (pickedSlots[slot] == 0)
         {
-            arrayArrange[random] = 1;
+            pickedSlots[slot] = 1;
         }
     }
 
