@@ -139,7 +139,7 @@ public class CameraKick : MonoBehaviour
 
         //Damp the camera from the player
         Vector3 dampPos = playerObj.transform.position + playerObj.transform.right * dampOriginX + new Vector3(0, dampOriginY, 0);
-        Camera.main.transform.parent.transform.position = dampPos;
+        Camera.main.transform.parent.position = dampPos;
         Camera.main.transform.position = dampPos;
 
         //Restore the camera back into position speed
